@@ -1,0 +1,13 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class levelselection_adds : MonoBehaviour
+{
+    void OnEnable()
+    {
+    }
+
+    void OnDisable()
+    {
+    }
+}
