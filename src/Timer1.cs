@@ -14,7 +14,8 @@ public class Timer1 : MonoBehaviour
     {
         // Once timeScale is 0, deltaTime is 0, so my_time stops falling.
         my_time = my_time - Time.deltaTime;
-        time.text = my_time.ToString("00");
+        // The zero section shows a negative value that rounds to zero as "00", not "-00".
+        time.text = my_time.ToString("00;-00;00");
         // The "00" format rounds, so game over fires once under about 0.5 seconds remain.
         if (time.text == "00")
         {
