@@ -21,7 +21,9 @@ public class JobTests
         Time.timeScale = 1;
         PlayerPrefs.DeleteAll();
         AudioListener.volume = 1;
+        AudioListener.pause = false;
         RCCCarControllerV2.steering = true;
+        level_Selection.level_no = 0;
         ads.asked.Clear();
         ads.nativeOnScreen.Clear();
         Console.SetOut(output);

@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine's object model: it renders, simulates and plays nothing, but it
 // runs the scripts' messages, coroutines and frames the way the engine does. Host is the engine's
 // own part, for the example and the tests: it steps frames and presses keys.
-using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -16,7 +15,7 @@ namespace UnityEngine
         internal readonly List<Component> components = new List<Component>();
         public string name;
         public string tag = "Untagged";
-        public bool activeSelf = true;
+        public bool activeSelf { get; private set; } = true;
         public readonly Transform transform = new Transform();
 
         public GameObject(string name)
@@ -172,9 +171,10 @@ namespace UnityEngine
             time += Time.deltaTime;
             Time.time = (float)time;
             List<MonoBehaviour> scripts = scene.Where(o => o.activeSelf).SelectMany(o => o.Scripts).ToList();
-            foreach (MonoBehaviour script in scripts.Where(s => !s.started))
+            foreach (MonoBehaviour script in scripts.Where(s => !s.started && Live(s, scene)))
             {
-                script.started = Live(script, scene) && Send(script, "Start");
+                script.started = true;
+                Send(script, "Start");
             }
             foreach (MonoBehaviour script in scripts.Where(s => s.started && Live(s, scene)))
             {
@@ -199,12 +199,11 @@ namespace UnityEngine
             return scene == GameObject.scene && script.gameObject.activeSelf;
         }
 
-        internal static bool Send(MonoBehaviour script, string message, object value = null)
+        internal static void Send(MonoBehaviour script, string message, object value = null)
         {
             MethodInfo method = script.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
             object[] args = method?.GetParameters().Length == 1 ? new[] { value } : null;
             method?.Invoke(script, BindingFlags.DoNotWrapExceptions, null, args, null);
-            return true;
         }
     }
 }
