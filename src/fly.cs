@@ -9,6 +9,8 @@ public class fly : MonoBehaviour {
 
     float force = 150;
     bool PressFly;
+    bool FuelRunning;
+    bool FuelOut;
     public GameObject Fuel_faild;
     public AudioClip sound;
     public Slider life;
@@ -33,7 +35,7 @@ public class fly : MonoBehaviour {
         {
 
 
-            if (life.value == 0)
+            if (life.value == 0 && !FuelOut)
             {
 
                 StartCoroutine(Fuel_finish());
@@ -43,7 +45,10 @@ public class fly : MonoBehaviour {
             GetComponent<Rigidbody>().AddForce(Vector3.up * force, ForceMode.Impulse);
             GetComponent<Rigidbody>().useGravity = false;
 
-            StartCoroutine(Fuel());
+            if (!FuelRunning)
+            {
+                StartCoroutine(Fuel());
+            }
         } else
             {
 
@@ -78,14 +83,16 @@ public class fly : MonoBehaviour {
 
     IEnumerator Fuel()
     {
-
+        FuelRunning = true;
         yield return new WaitForSeconds(1);
         life.value = life.value - 3;
+        FuelRunning = false;
 
     }
 
     IEnumerator Fuel_finish()
     {
+        FuelOut = true;
         AudioSource.PlayClipAtPoint(sound, this.transform.position);
         yield return new WaitForSeconds(1);
 

@@ -292,7 +292,7 @@ public class JobTests
         Rigidbody body = bus.GetComponent<Rigidbody>();
         bus.Fly();
         Run(1.1f);
-        Assert.True(body.velocity.y > 0 && !body.useGravity && bus.life.value < 300);
+        Assert.True(body.velocity.y > 0 && !body.useGravity && bus.life.value == 297);
         bus.OnPointerUp(new PointerEventData());
         Host.axes["Vertical"] = 1;
         Host.Frame();
