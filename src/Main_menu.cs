@@ -13,10 +13,7 @@ public class Main_menu : MonoBehaviour
     public AudioClip btn_click;
     public Sprite[] sound_img;
     public GameObject sound_btn;
-    /// <summary>
-    /// true means muted; starts false, so sound begins on.
-    /// </summary>
-    bool volume;
+    bool muted;
     bool quitAd;
     // Use this for initialization
     void Start()
@@ -83,17 +80,17 @@ public class Main_menu : MonoBehaviour
         AudioSource.PlayClipAtPoint(btn_click, transform.position);
         // Sprite index 1 is the muted icon and 0 the normal one, so sound_img needs at least two
         // entries.
-        if (volume == false)
+        if (muted == false)
         {
             sound_btn.GetComponent<Image>().sprite = sound_img[1];
             AudioListener.volume = 0;
-            volume = true;
+            muted = true;
         }
         else
         {
             AudioListener.volume = 1;
             sound_btn.GetComponent<Image>().sprite = sound_img[0];
-            volume = false;
+            muted = false;
         }
      
     }
