@@ -82,10 +82,10 @@ public class Passengerscript : MonoBehaviour
             transform.LookAt(busDoor[moveToward]);
             // While a passenger walks, the bus's x and z velocity are zeroed every frame, holding
             // it still. y is kept so gravity still applies.
-            Vector3 dir = bus.GetComponent<Rigidbody>().velocity;
-            dir.z = 0;
-			dir.x = 0;
-            bus.GetComponent<Rigidbody>().velocity = dir;
+            Vector3 velocity = bus.GetComponent<Rigidbody>().velocity;
+            velocity.z = 0;
+			velocity.x = 0;
+            bus.GetComponent<Rigidbody>().velocity = velocity;
         }
         else
             if (Vector3.Distance(transform.position, busDoor[moveToward].position) <= 2 && !inBus)
