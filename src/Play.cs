@@ -65,13 +65,13 @@ public class Play : MonoBehaviour
         RCCCarControllerV2.steering = false;
         // Example: finishing scene 3 with count 2 stores 3. Replaying scene 2 leaves it at 3. It
         // rises by at most one per completion.
-        int temp = PlayerPrefs.GetInt("count");
-        if (Application.loadedLevel > temp)
+        int count = PlayerPrefs.GetInt("count");
+        if (Application.loadedLevel > count)
         {
-            temp++;
+            count++;
 
         }
-        PlayerPrefs.SetInt("count", temp);
+        PlayerPrefs.SetInt("count", count);
         Time.timeScale = 0f;
     }
 
