@@ -169,7 +169,6 @@ namespace UnityEngine
             frame++;
             Time.deltaTime = seconds * Time.timeScale;
             time += Time.deltaTime;
-            Time.time = (float)time;
             List<MonoBehaviour> scripts = scene.Where(o => o.activeSelf).SelectMany(o => o.Scripts).ToList();
             foreach (MonoBehaviour script in scripts.Where(s => !s.started && Live(s, scene)))
             {

@@ -74,11 +74,10 @@ namespace UnityEngine
     {
         public Vector3 velocity;
         public bool useGravity = true;
-        public float mass = 1;
 
         public void AddForce(Vector3 force, ForceMode mode)
         {
-            velocity = velocity + force * (1 / mass);
+            velocity = velocity + force;
         }
     }
 
@@ -134,7 +133,6 @@ namespace UnityEngine
     {
         public static float timeScale = 1;
         public static float deltaTime;
-        public static float time;
     }
 
     public static class PlayerPrefs
